@@ -72,7 +72,7 @@ public class LevelGenerator : MonoBehaviour {
 				
 				// Rebuild reuses the blocks made on the first pass, so it needs a prior
 				// GenerateLevel(false) with the same grid size.
-				if (rebuild)				{ block = levelBlocks[x + y * LevelBlockWidth]; }
+				if (rebuild)				{ block = levelBlocks[x * LevelBlockHeight + y]; }
 				else
 				{
 					// Grid y runs along negative world z, e.g. cell (2, 3) with Spacing 64 sits at
