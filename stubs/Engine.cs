@@ -107,8 +107,9 @@ namespace UnityEngine
 				float b = Vector3.Dot(m, direction);
 				float disc = b * b - m.sqrMagnitude + c.radius * c.radius;
 				if (disc < 0f) { continue; }
-				float t = System.Math.Max(-b - (float)System.Math.Sqrt(disc), 0f);
-				if (t <= nearest && -b + System.Math.Sqrt(disc) >= 0f)
+				float root = (float)System.Math.Sqrt(disc);
+				float t = System.Math.Max(-b - root, 0f);
+				if (t <= nearest && -b + root >= 0f)
 				{
 					nearest = t;
 					hitInfo.collider = c;

@@ -41,9 +41,10 @@ public class SceneTest
 			int x = (int)p.x / level.Spacing;
 			int y = (int)-p.z / level.Spacing;
 			Assert.Equal(new Vector3(x * level.Spacing, 0, -y * level.Spacing), p);
-			Assert.False(taken[x + y * level.LevelBlockWidth]);
-			taken[x + y * level.LevelBlockWidth] = true;
-			cells[x + y * level.LevelBlockWidth] = go.renderer.material.color;
+			int cell = x + y * level.LevelBlockWidth;
+			Assert.False(taken[cell]);
+			taken[cell] = true;
+			cells[cell] = go.renderer.material.color;
 		}
 		Assert.DoesNotContain(false, taken);
 		return cells;
