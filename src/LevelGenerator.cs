@@ -173,9 +173,9 @@ public class LevelGenerator : MonoBehaviour {
 			--openPaths;	
 		}
 		
-		// The retry threshold is minSize + iter, e.g. minSize 5 needs 5 cells first, then 15 after
-		// one retry.
-		if (cellCount - iter < minSize) {GenerateCave(minSize, maxSize, turnRatio, type, iter+10);}
+		// The retry threshold is minSize - iter, e.g. minSize 5 needs 5 cells first, then any cave
+		// after one retry, so the retries end.
+		if (cellCount + iter < minSize) {GenerateCave(minSize, maxSize, turnRatio, type, iter+10);}
 		else
 		{
 			// The last cell taken from the path becomes the end.

@@ -9,9 +9,8 @@ public class VectorUtil
 	// Checks whether the target is within the given distance and inside a cone in front of the source
 	public static bool RayCastInsideCone(float maxDist, Vector3 sourcePos, Quaternion sourceVec, GameObject target)
 	{
-		// Both points are flattened to the XZ plane, so height difference does not affect the
+		// The offset is flattened to the XZ plane, so height difference does not affect the
 		// distance test.
-		sourcePos.y = 0;
 		Vector3 targetVec = target.transform.position - sourcePos;
 		targetVec.y = 0;
 		
@@ -32,7 +31,7 @@ public class VectorUtil
 				// raycast to the target and see if we hit it
 				RaycastHit hitInfo;
 				 
-				if(Physics.Raycast(sourcePos, targetVec, out hitInfo, maxDist))
+				if(Physics.Raycast(sourcePos, target.transform.position - sourcePos, out hitInfo, maxDist))
 				{
 					// Only counts when the first collider hit belongs to the target object itself.
 					if (target.GetInstanceID() == hitInfo.collider.gameObject.GetInstanceID())

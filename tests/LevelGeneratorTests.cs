@@ -5,11 +5,14 @@ using Xunit;
 
 public class LevelGeneratorTests : SceneTest
 {
-	[Fact]
-	public void StartLaysABlockPerCellAndColoursOneCave()
+	// A grid with fewer cells than MinSize keeps the cave it can grow.
+	[Theory]
+	[InlineData(32, 32, 5)]
+	[InlineData(2, 2, 4)]
+	public void StartLaysABlockPerCellAndColoursOneCave(int width, int height, int min)
 	{
-		LevelGenerator level = StartLevel(32, 32);
-		AssertCave(BlockColours(level), 32, 32, level.MinSize, level.MaxSize);
+		LevelGenerator level = StartLevel(width, height);
+		AssertCave(BlockColours(level), width, height, min, level.MaxSize);
 	}
 
 	[Fact]

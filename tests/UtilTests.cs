@@ -71,10 +71,12 @@ public class UtilTests : SceneTest
 
 		GameObject wall = new GameObject();
 		wall.AddComponent<Collider>();
-		wall.transform.position = new Vector3(5f, 0f, 0.5f);
+		wall.transform.position = new Vector3(5f, 1.5f, 0.5f);
 		Assert.False(VectorUtil.RayCastInsideCone(20f, source, facing, target));
 
 		Object.Destroy(wall);
+		target.transform.position = new Vector3(10f, 5f, 1f);
+		Assert.True(VectorUtil.RayCastInsideCone(20f, source, facing, target));
 		target.transform.position = new Vector3(10f, 0f, 10f);
 		Assert.False(VectorUtil.RayCastInsideCone(20f, source, facing, target));
 	}
