@@ -7,7 +7,7 @@ public class VectorUtil
 	}
 	
 	// Checks whether the target is within the given distance and inside a cone in front of the source
-	public static bool RayCastInsideCone(float maxDist, Vector3 sourcePos, Quaternion sourceVec, GameObject target)
+	public static bool RayCastInsideCone(float maxDist, Vector3 sourcePos, Quaternion sourceRotation, GameObject target)
 	{
 		// The offset is flattened to the XZ plane, so height difference does not affect the
 		// distance test.
@@ -21,7 +21,7 @@ public class VectorUtil
 		{
 			targetVec.Normalize();
 			// The forward direction is the source rotation applied to the local Y axis.
-			Vector3 sourceVector = sourceVec*new Vector3(0f, 1.0f, 0f);
+			Vector3 sourceVector = sourceRotation*new Vector3(0f, 1.0f, 0f);
 			
 			sourceVector.Normalize();
 			
