@@ -79,7 +79,7 @@ namespace Util
 		
 			for (int p = 1; p < w-1; ++p)
 			{	
-				mipColors[p] = new Color32(baseWhite.r, baseWhite.g, baseWhite.b, baseWhite.a);
+				mipColors[p] = baseWhite;
 			}
 
 			Texture2D tex = new Texture2D (w, w);
@@ -111,7 +111,7 @@ namespace Util
 		
 			for (int p = 1; p < w-1; ++p)
 			{	
-				mipColors[p] = new Color32(baseWhite.r, baseWhite.g, baseWhite.b, baseWhite.a);
+				mipColors[p] = baseWhite;
 			}
 
 			Texture2D tex = new Texture2D (w, w);
@@ -183,8 +183,8 @@ namespace Util
 				for (int y = 1; y < w-1; ++y)
 				{
 					// Maps x from 0..w to -1..1, e.g. w = 256 and x = 128 gives 0.
-					float px = (2.0f*(x - w/2.0f)) / (float)(w);
-					float py = (2.0f*(y - w/2.0f)) / (float)(w);
+					float px = (2.0f*(x - w/2.0f)) / w;
+					float py = (2.0f*(y - w/2.0f)) / w;
 					
 					Vector2 v = new Vector2(px, py);
 					
